@@ -9,7 +9,7 @@ internal static class SensorInfo
     /// <summary>
     /// path to the settings file
     /// </summary>
-    internal static string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\SensorInfo.ini";
+    internal static string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "SensorInfo.ini");
 
     #region sensors
     /// <summary>

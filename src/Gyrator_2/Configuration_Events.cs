@@ -118,8 +118,8 @@ namespace LorvoRix
 			activationStylus.Enabled = eventsList.SelectedIndices.Count > 0;
 			activationOrientation.Enabled = eventsList.SelectedIndices.Count > 0;
 			
-			activationStylus.Checked = activationStylus.Enabled && (int.Parse(eventsList.Items[eventsList.SelectedIndices[0]].SubItems[1].Text) & (int)SensorInfo.ActivationSource.SOURCE_STYLUS) > 0;
-			activationOrientation.Checked = activationOrientation.Enabled && (int.Parse(eventsList.Items[eventsList.SelectedIndices[0]].SubItems[1].Text) & (int)SensorInfo.ActivationSource.SOURCE_ORIENTATION) > 0;
+			activationStylus.Checked = activationStylus.Enabled && (int.Parse(eventsList.Items[eventsList.SelectedIndices[0]].SubItems[1].Text) & (int)DeviceEventProcessor.Activation.Stylus) > 0;
+			activationOrientation.Checked = activationOrientation.Enabled && (int.Parse(eventsList.Items[eventsList.SelectedIndices[0]].SubItems[1].Text) & (int)DeviceEventProcessor.Activation.Orientation) > 0;
 		}
 
 		private void promote_MenuItem_Click(object sender, System.EventArgs e)
@@ -164,8 +164,8 @@ namespace LorvoRix
 		{
 			int mask = 0;
 
-			mask += activationStylus.Checked ? (int)SensorInfo.ActivationSource.SOURCE_STYLUS : 0;
-			mask += activationOrientation.Checked ? (int)SensorInfo.ActivationSource.SOURCE_ORIENTATION : 0;
+			mask += activationStylus.Checked ? (int)DeviceEventProcessor.Activation.Stylus : 0;
+			mask += activationOrientation.Checked ? (int)DeviceEventProcessor.Activation.Orientation : 0;
 
 			return mask;
 		}

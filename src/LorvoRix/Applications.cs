@@ -25,7 +25,7 @@ namespace LorvoRix
 
         static Applications()
         {
-            path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Applications.ini";
+            path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Applications.ini");
 
             loadRules();
         }

@@ -37,7 +37,7 @@ namespace LorvoRix
         static DeviceEventProcessor()
         {
             EventsList = new ArrayList();
-            path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Events.ini";
+            path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Events.ini");
             learning = false;
             loadEvents();
         }
@@ -166,14 +166,14 @@ namespace LorvoRix
 
         private static void DoStylusCheck(DeviceEvent currentEvent)
         {
-            if ((currentEvent.DetectionMask & (int)SensorInfo.StylusDetections.Stylus_In) > 0)
+            if ((currentEvent.DetectionMask & (int)SensorInfo.StylusStates.Stylus_In) > 0)
             {
                 if (SensorInfo.GetStylusState == SensorInfo.StylusStates.Stylus_In)
                 {
                     DoEvents(currentEvent);
                 }
             }
-            else if ((currentEvent.DetectionMask & (int)SensorInfo.StylusDetections.Stylus_Out) > 0)
+            else if ((currentEvent.DetectionMask & (int)SensorInfo.StylusStates.Stylus_Out) > 0)
             {
                 if (SensorInfo.GetStylusState == SensorInfo.StylusStates.Stylus_Out)
                 {

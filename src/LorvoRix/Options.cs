@@ -14,7 +14,7 @@ namespace LorvoRix
         /// </summary>
         static Options()
         {
-            path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Options.ini";
+            path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Options.ini");
 
             loadConfiguration();
         }
