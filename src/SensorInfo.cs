@@ -93,8 +93,12 @@ internal static class SensorInfo
     /// <param name="e">empty</param>
     private static void pollingTimer_Tick(object sender, EventArgs e)
     {
+        GVector newVectors = _gSensor.GetGVector();
+        if (!isVeryDifferent(newVectors))
+            return;
+
         // get current orientation
-        Orientations currentState = calculateOrientation(_gSensor.GetGVector());
+        Orientations currentState = calculateOrientation(_currentVectors = newVectors);
 
         if (currentState != _currentOrientation)
         {
