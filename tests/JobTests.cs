@@ -67,7 +67,7 @@ namespace Gyrator.Tests
                 File.Delete("device.log");
                 program.ui(DeviceEventProcessor.ProcessOrientationEvents);
 
-                Assert.Equal(effects[bit], program.log());
+                Assert.Equal(effects[bit], ProgramFixture.log());
             }
         }
 
@@ -157,7 +157,7 @@ namespace Gyrator.Tests
             File.WriteAllText("Options.ini", "hideOnLoad,1");
 
             Assert.Equal("Gyrator 2", ProgramApart.run("ShowWindow 6"));
-            Assert.Contains("ShowWindow 6", program.log());
+            Assert.Contains("ShowWindow 6", ProgramFixture.log());
         }
 
         [Fact]
@@ -186,7 +186,7 @@ namespace Gyrator.Tests
             File.Delete("device.log");
 
             Assert.Equal("Gyrator 2", ProgramApart.run("ScreenOrientation Angle90"));
-            Assert.Equal("ScreenOrientation Angle0", program.log().Last());
+            Assert.Equal("ScreenOrientation Angle0", ProgramFixture.log().Last());
         }
 
         [Fact]

@@ -29,15 +29,24 @@ namespace Gyrator.Tests
             File.Delete("foreground.txt");
             shippedSettings = settingsFiles.Select(File.ReadAllText).ToArray();
 
-            Thread program = new Thread(() => typeof(InfoScreen).Assembly.EntryPoint.Invoke(null, null));
-            program.IsBackground = true;
-            program.Start();
+            start();
 
             Assert.True(waitFor(() => Application.OpenForms.OfType<InfoScreen>().Any()));
             infoScreen = Application.OpenForms.OfType<InfoScreen>().First();
         }
 
         #region program's thread
+        /// <summary>
+        /// starts Gyrator's own Main on a thread of its own
+        /// </summary>
+        internal static Thread start()
+        {
+            Thread program = new Thread(() => typeof(InfoScreen).Assembly.EntryPoint.Invoke(null, null));
+            program.IsBackground = true;
+            program.Start();
+            return program;
+        }
+
         /// <summary>
         /// runs the action on the program's thread
         /// </summary>
@@ -95,7 +104,7 @@ namespace Gyrator.Tests
             return waitFor(() => log().Contains(line));
         }
 
-        internal string[] log()
+        internal static string[] log()
         {
             return File.Exists("device.log") ? File.ReadAllLines("device.log") : new string[0];
         }
@@ -236,12 +245,10 @@ namespace Gyrator.Tests
         private static void runHere()
         {
             string line = (string)AppDomain.CurrentDomain.GetData("line");
-            Thread program = new Thread(() => typeof(InfoScreen).Assembly.EntryPoint.Invoke(null, null));
-            program.IsBackground = true;
-            program.Start();
+            Thread program = ProgramFixture.start();
 
             Form form = null;
-            for (int i = 0; i < 100 && (form == null || (line != null && !(File.Exists("device.log") && File.ReadAllText("device.log").Contains(line)))); i++)
+            for (int i = 0; i < 100 && (form == null || (line != null && !ProgramFixture.log().Contains(line))); i++)
             {
                 Thread.Sleep(50);
                 form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);

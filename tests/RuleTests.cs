@@ -48,11 +48,11 @@ namespace Gyrator.Tests
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
             File.WriteAllText("foreground.txt", "MailClass");
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
-            Assert.Empty(program.log());
+            Assert.Empty(ProgramFixture.log());
 
             File.WriteAllText("foreground.txt", "NotesClass");
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
-            Assert.Equal(new[] { "NLedSetDevice 1 1", "NLedSetDevice 1 0" }, program.log());
+            Assert.Equal(new[] { "NLedSetDevice 1 1", "NLedSetDevice 1 0" }, ProgramFixture.log());
         }
 
         [Fact]
@@ -63,12 +63,12 @@ namespace Gyrator.Tests
 
             program.stylus("Out");
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
-            Assert.Equal(new[] { "PlaySound out.wav", "PlaySound any.wav" }, program.log());
+            Assert.Equal(new[] { "PlaySound out.wav", "PlaySound any.wav" }, ProgramFixture.log());
 
             File.Delete("device.log");
             program.stylus("In");
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
-            Assert.Equal(new[] { "PlaySound in.wav", "PlaySound any.wav" }, program.log());
+            Assert.Equal(new[] { "PlaySound in.wav", "PlaySound any.wav" }, ProgramFixture.log());
         }
 
         [Fact]
@@ -146,7 +146,7 @@ namespace Gyrator.Tests
             Assert.True(DeviceEventProcessor.learning);
             program.stylus("In");
             Assert.True(program.waitFor(() => modify.application.Text == "MailClass" && !DeviceEventProcessor.learning));
-            Assert.Empty(program.log());
+            Assert.Empty(ProgramFixture.log());
             program.ui(modify.Dispose);
         }
 
