@@ -75,7 +75,7 @@ namespace Gyrator.Tests
         public void eventsIniSavesAndLoadsEachField()
         {
             string[] rules = { "NotesClass,3,1039,10,\\windows\\default.wav", "*,1,15,1," };
-            program.rules(rules);
+            program.rules(rules[0], "", rules[1]);
 
             program.ui(DeviceEventProcessor.saveEvents);
             Assert.Equal(rules, File.ReadAllLines("Events.ini"));
@@ -121,7 +121,7 @@ namespace Gyrator.Tests
         [Fact]
         public void anyAndLearnPickTheApplication()
         {
-            File.WriteAllText("Applications.ini", "Notes,NotesClass");
+            File.WriteAllText("Applications.ini", "Notes,NotesClass\r\n\r\n");
             program.ui(Applications.loadRules);
             program.rules("*,2,1039,4,");
             program.tilt("0,9.8,0", "Portrait");

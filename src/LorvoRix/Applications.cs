@@ -35,15 +35,16 @@ namespace LorvoRix
             try
             {
                 ApplicationList.Clear();
-                StreamReader sr = new StreamReader(path);
-                while (!sr.EndOfStream)
+                using (StreamReader sr = new StreamReader(path))
                 {
-                    string s = sr.ReadLine();
-                    string[] i = s.Split(',');
-                    ApplicationList.Add(new Application(i[0], i[1]));
+                    while (!sr.EndOfStream)
+                    {
+                        string s = sr.ReadLine();
+                        string[] i = s.Split(',');
+                        if (i.Length > 1)
+                            ApplicationList.Add(new Application(i[0], i[1]));
+                    }
                 }
-
-                sr.Close();
             }
             catch
             {

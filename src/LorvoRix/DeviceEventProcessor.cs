@@ -49,13 +49,15 @@ namespace LorvoRix
             {
                 EventsList.Clear();
 
-                StreamReader reader = new StreamReader(path);
-                while (!reader.EndOfStream)
+                using (StreamReader reader = new StreamReader(path))
                 {
-                    string[] values = reader.ReadLine().Split(new char[] {','});
-                    EventsList.Add(new DeviceEvent(Int32.Parse(values[1]), values[0], Int32.Parse(values[2]), Int32.Parse(values[3]), values[4]));
+                    while (!reader.EndOfStream)
+                    {
+                        string[] values = reader.ReadLine().Split(new char[] {','});
+                        if (values.Length > 1)
+                            EventsList.Add(new DeviceEvent(Int32.Parse(values[1]), values[0], Int32.Parse(values[2]), Int32.Parse(values[3]), values[4]));
+                    }
                 }
-                reader.Close();
             }
             catch
             {
