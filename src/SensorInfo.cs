@@ -188,38 +188,37 @@ internal static class SensorInfo
         try
         {
             // new reader
-            StreamReader reader = new StreamReader(path);
-
-            while (!reader.EndOfStream)
+            using (StreamReader reader = new StreamReader(path))
             {
-                string line = reader.ReadLine();
-                string[] parts = line.Split(',');
+                while (!reader.EndOfStream)
+                {
+                    string line = reader.ReadLine();
+                    string[] parts = line.Split(',');
 
-                switch (parts[0])
-                {     
-                    case "xThreshold":
-                        xThreshold = float.Parse(parts[1]) / 10;
-                        break;
+                    switch (parts[0])
+                    {     
+                        case "xThreshold":
+                            xThreshold = float.Parse(parts[1]) / 10;
+                            break;
 
-                    case "yThreshold":
-                        yThreshold = float.Parse(parts[1]) / 10;
-                        break;
+                        case "yThreshold":
+                            yThreshold = float.Parse(parts[1]) / 10;
+                            break;
 
-                    case "zThreshold":
-                        zThreshold = float.Parse(parts[1]) / 10;
-                        break;
+                        case "zThreshold":
+                            zThreshold = float.Parse(parts[1]) / 10;
+                            break;
 
-                    case "sensitivity":
-                        Sensitivity = float.Parse(parts[1]) / 10;
-                        break;
+                        case "sensitivity":
+                            Sensitivity = float.Parse(parts[1]) / 10;
+                            break;
 
-                    case "pollingInterval":
-                        PollingInterval = int.Parse(parts[1]);
-                        break;
+                        case "pollingInterval":
+                            PollingInterval = int.Parse(parts[1]);
+                            break;
+                    }
                 }
             }
-            // close stream
-            reader.Close();
         }
         catch
         {

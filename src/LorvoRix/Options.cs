@@ -27,20 +27,21 @@ namespace LorvoRix
         {
             try
             {
-                StreamReader sr = new StreamReader(path);
-                while (!sr.EndOfStream)
+                using (StreamReader sr = new StreamReader(path))
                 {
-                    string s = sr.ReadLine();
-                    string[] i = s.Split(',');
-
-                    switch (i[0])
+                    while (!sr.EndOfStream)
                     {
-                        case "hideOnLoad":
-                            hideOnLoad = Convert.ToBoolean(int.Parse(i[1]));
-                            break;
+                        string s = sr.ReadLine();
+                        string[] i = s.Split(',');
+
+                        switch (i[0])
+                        {
+                            case "hideOnLoad":
+                                hideOnLoad = Convert.ToBoolean(int.Parse(i[1]));
+                                break;
+                        }
                     }
                 }
-                sr.Close();
             }
             catch
             {
