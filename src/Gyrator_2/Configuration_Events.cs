@@ -85,6 +85,7 @@ namespace LorvoRix
 			}
 
 			this.Show();
+			modifyEvent.Dispose();
 		}
 
 		private void removeEvent_MenuItem_Click(object sender, System.EventArgs e)

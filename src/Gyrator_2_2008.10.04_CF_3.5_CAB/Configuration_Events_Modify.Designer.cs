@@ -719,6 +719,8 @@ namespace LorvoRix
 			
 			if (browser.ShowDialog() == DialogResult.OK)
 				this.soundFile.Text = browser.FileName;
+
+			browser.Dispose();
 		}
 		
 		private void option_Sound_CheckStateChanged(object sender, System.EventArgs e)
