@@ -37,7 +37,7 @@ static class Vibrate
 
             NLedSetDevice(2, ref nis);
 
-            Thread.Sleep((interval < 500) ? interval : 50);
+            Thread.Sleep((interval < 500) ? interval : 500);
 
             nis.OffOnBlink = 0;
             NLedSetDevice(2, ref nis);
