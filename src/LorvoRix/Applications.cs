@@ -53,7 +53,7 @@ namespace LorvoRix
         }
 
 
-        #region P/Invoke Pinvoke Invoke
+        #region P/Invoke
 
         [DllImport("coredll.dll")]
         internal static extern IntPtr GetForegroundWindow();

@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Reflection;
 
-using LorvoRix;
 using Microsoft.WindowsCE.Forms;
 
 namespace LorvoRix

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using LorvoRix;
 
 internal static class PowerState
 {
