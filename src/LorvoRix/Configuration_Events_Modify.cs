@@ -540,35 +540,35 @@ namespace LorvoRix
 			this.application.Text = Application;
 			this.soundFile.Text = SoundFile;
 
-	 		if ((OrientationMask & 1) > 0)
+	 		if ((OrientationMask & (int)SensorInfo.Orientations.Portrait) > 0)
 				this.orientation_Portrait.Checked = true;
-			if ((OrientationMask & 2) > 0)
+			if ((OrientationMask & (int)SensorInfo.Orientations.Landscape) > 0)
 				this.orientation_Landscape.Checked = true;
-			if ((OrientationMask & 4) > 0)
+			if ((OrientationMask & (int)SensorInfo.Orientations.Reverse_Portrait) > 0)
 				this.orientation_ReversePortrait.Checked = true;
-			if ((OrientationMask & 8) > 0)
+			if ((OrientationMask & (int)SensorInfo.Orientations.Reverse_Landscape) > 0)
 				this.orientation_ReverseLandscape.Checked = true;
-			if ((OrientationMask & 16) > 0)
+			if ((OrientationMask & (int)SensorInfo.Orientations.Face_Down) > 0)
 				this.orientation_FaceDown.Checked = true;
-			if ((OrientationMask & 32) > 0)
+			if ((OrientationMask & (int)SensorInfo.Orientations.Face_Up) > 0)
 				this.orientation_FaceUp.Checked = true;
 
-			if ((OrientationMask & 1024) > 0)
+			if ((OrientationMask & (int)SensorInfo.StylusStates.Stylus_In) > 0)
 				this.option_StylusIn.Checked = true;
-			if ((OrientationMask & 2048) > 0)
+			if ((OrientationMask & (int)SensorInfo.StylusStates.Stylus_Out) > 0)
 				this.option_StylusOut.Checked = true;
 
-			if ((EventMask & 1) > 0)
+			if ((EventMask & (int)DeviceEventProcessor.PossibleEvents.Rotate) > 0)
 				this.option_Rotate.Checked = true;
-			if ((EventMask & 2) > 0)
+			if ((EventMask & (int)DeviceEventProcessor.PossibleEvents.Sound) > 0)
 				this.option_Sound.Checked = true;
-			if ((EventMask & 4) > 0)
+			if ((EventMask & (int)DeviceEventProcessor.PossibleEvents.Vibrate) > 0)
 				this.option_Vibrate.Checked = true;
-			if ((EventMask & 32) > 0)
+			if ((EventMask & (int)DeviceEventProcessor.PossibleEvents.Suspend) > 0)
 				this.option_Suspend.Checked = true;
-			if ((EventMask & 16) > 0)
+			if ((EventMask & (int)DeviceEventProcessor.PossibleEvents.ScreenOff) > 0)
 				this.option_ScreenOff.Checked = true;
-			if ((EventMask & 8) > 0)
+			if ((EventMask & (int)DeviceEventProcessor.PossibleEvents.Lock) > 0)
 				this.option_Lock.Checked = true;
 
 			loadApplicationList();
@@ -591,12 +591,12 @@ namespace LorvoRix
 		internal int getEventMask()
 		{
 			int mask = 0;
-			mask = mask + (this.option_Rotate.Checked ? 1 : 0);
-			mask = mask + (this.option_Sound.Checked ? 2 : 0);
-			mask = mask + (this.option_Vibrate.Checked ? 4 : 0);
-			mask = mask + (this.option_Suspend.Checked ? 32 : 0);
-			mask = mask + (this.option_ScreenOff.Checked ? 16 : 0);
-			mask = mask + (this.option_Lock.Checked ? 8 : 0);
+			mask = mask + (this.option_Rotate.Checked ? (int)DeviceEventProcessor.PossibleEvents.Rotate : 0);
+			mask = mask + (this.option_Sound.Checked ? (int)DeviceEventProcessor.PossibleEvents.Sound : 0);
+			mask = mask + (this.option_Vibrate.Checked ? (int)DeviceEventProcessor.PossibleEvents.Vibrate : 0);
+			mask = mask + (this.option_Suspend.Checked ? (int)DeviceEventProcessor.PossibleEvents.Suspend : 0);
+			mask = mask + (this.option_ScreenOff.Checked ? (int)DeviceEventProcessor.PossibleEvents.ScreenOff : 0);
+			mask = mask + (this.option_Lock.Checked ? (int)DeviceEventProcessor.PossibleEvents.Lock : 0);
 
 			return mask;
 		} //end
@@ -606,21 +606,21 @@ namespace LorvoRix
 			int orientation = 0;
 			
 			// Portrait Orientation
-			orientation = orientation + (this.orientation_Portrait.Checked ? 1 : 0);
+			orientation = orientation + (this.orientation_Portrait.Checked ? (int)SensorInfo.Orientations.Portrait : 0);
 			// Landscape Orientation
-			orientation = orientation + (this.orientation_Landscape.Checked ? 2 : 0);
+			orientation = orientation + (this.orientation_Landscape.Checked ? (int)SensorInfo.Orientations.Landscape : 0);
 			// Reverse-Portrait Orientation
-			orientation = orientation + (this.orientation_ReversePortrait.Checked ? 4 : 0);
+			orientation = orientation + (this.orientation_ReversePortrait.Checked ? (int)SensorInfo.Orientations.Reverse_Portrait : 0);
 			// Reverse-Landscape Orientation
-			orientation = orientation + (this.orientation_ReverseLandscape.Checked ? 8 : 0);
+			orientation = orientation + (this.orientation_ReverseLandscape.Checked ? (int)SensorInfo.Orientations.Reverse_Landscape : 0);
 			// Face-Down Orientation
-			orientation = orientation + (this.orientation_FaceDown.Checked ? 16 : 0);
+			orientation = orientation + (this.orientation_FaceDown.Checked ? (int)SensorInfo.Orientations.Face_Down : 0);
 			// Face-Up Orientation
-			orientation = orientation + (this.orientation_FaceUp.Checked ? 32 : 0);
+			orientation = orientation + (this.orientation_FaceUp.Checked ? (int)SensorInfo.Orientations.Face_Up : 0);
 			// Stylus In
-			orientation = orientation + (this.option_StylusIn.Checked ? 1024 : 0);
+			orientation = orientation + (this.option_StylusIn.Checked ? (int)SensorInfo.StylusStates.Stylus_In : 0);
 			// Stylus Out
-			orientation = orientation + (this.option_StylusOut.Checked ? 2048 : 0);
+			orientation = orientation + (this.option_StylusOut.Checked ? (int)SensorInfo.StylusStates.Stylus_Out : 0);
 
 			return orientation;
 		} //end

@@ -33,13 +33,13 @@ static class Vibrate
         {
             NLED_SETTINGS_INFO nis = new NLED_SETTINGS_INFO();
             nis.LedNum = 1;	// 0: menubutton, 1: vibrate, 2: keyboard LEDs.
-            nis.OffOnBlink = 1;	// 0: Turns the vibration off.  1: Turns the vibration on.
+            nis.OffOnBlink = (int)LedState.On;	// 0: Turns the vibration off.  1: Turns the vibration on.
 
             NLedSetDevice(2, ref nis);
 
             Thread.Sleep((interval < 500) ? interval : 500);
 
-            nis.OffOnBlink = 0;
+            nis.OffOnBlink = (int)LedState.Off;
             NLedSetDevice(2, ref nis);
         }
         catch
