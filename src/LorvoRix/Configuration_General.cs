@@ -18,7 +18,7 @@ namespace LorvoRix
             yThreshold.Value = (decimal)(SensorInfo.yThreshold * 10f);
             zThreshold.Value = (decimal)(SensorInfo.zThreshold * 10f);
             movementSensitivity.Value = (decimal)(SensorInfo.Sensitivity * 10f);
-            pollingInterval.Value = (decimal)SensorInfo.PollingInterval;
+            pollingInterval.Value = SensorInfo.PollingInterval;
 
             // Configuration
             hideOnLoad.Checked = Options.hideOnLoad;

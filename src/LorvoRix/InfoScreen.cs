@@ -253,10 +253,7 @@ namespace LorvoRix
 
 		private void about_MenuItem_Click(object sender, System.EventArgs e)
 		{
-			Assembly aCurrent = Assembly.GetExecutingAssembly(); 
-			AssemblyName aScanName = aCurrent.GetName();
-
-			MessageBox.Show("Gyrator 2\r\n\r\nThe only screen rotation tool you need, now for ALL devices!\r\n\r\nVersion: "+aScanName.Version, "About");
+			MessageBox.Show("Gyrator 2\r\n\r\nThe only screen rotation tool you need, now for ALL devices!\r\n\r\nVersion: "+Assembly.GetExecutingAssembly().GetName().Version, "About");
 		}
 
 		private void options_Events_MenuItem_Click(object sender, System.EventArgs e) 
