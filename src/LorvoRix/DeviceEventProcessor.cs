@@ -22,10 +22,10 @@ namespace LorvoRix
             internal int Activation;
             internal string SoundFile;
 
-            internal DeviceEvent(int Activation, string Application, int OrientationMask, int OptionMask, string SoundFile)
+            internal DeviceEvent(int Activation, string Application, int DetectionMask, int OptionMask, string SoundFile)
             {
                 this.Application = Application;
-                this.DetectionMask = OrientationMask;
+                this.DetectionMask = DetectionMask;
                 this.OptionMask = OptionMask;
                 this.Activation = Activation;
                 this.SoundFile = SoundFile;
