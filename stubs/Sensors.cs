@@ -19,6 +19,8 @@ namespace Sensors
 
     public class HTCGSensor
     {
+        private GVector _lastVector;
+
         /// <summary>
         /// reads the G-sensor
         /// </summary>
@@ -28,11 +30,13 @@ namespace Sensors
             if (File.Exists("gsensor.txt"))
             {
                 string[] parts = File.ReadAllText("gsensor.txt").Split(',');
-                vector.X = double.Parse(parts[0], CultureInfo.InvariantCulture);
-                vector.Y = double.Parse(parts[1], CultureInfo.InvariantCulture);
-                vector.Z = double.Parse(parts[2], CultureInfo.InvariantCulture);
+                // a file caught while it is being written gives the last reading again
+                if (parts.Length < 3 || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out vector.X)
+                    || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out vector.Y)
+                    || !double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out vector.Z))
+                    return _lastVector;
             }
-            return vector;
+            return _lastVector = vector;
         }
     }
 
@@ -69,11 +73,15 @@ namespace Sensors
             pollingTimer.Enabled = true;
         }
 
-        private static StylusState readStylusState()
+        private StylusState readStylusState()
         {
-            if (File.Exists("stylus.txt") && File.ReadAllText("stylus.txt").Trim() == "Out")
-                return StylusState.Out;
-            return StylusState.In;
+            if (!File.Exists("stylus.txt"))
+                return StylusState.In;
+            string state = File.ReadAllText("stylus.txt").Trim();
+            // a file caught while it is being written keeps the last state
+            if (state == "")
+                return _stylusState;
+            return state == "Out" ? StylusState.Out : StylusState.In;
         }
 
         private void pollingTimer_Tick(object sender, EventArgs e)
