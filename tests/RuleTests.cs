@@ -7,7 +7,7 @@ using Xunit;
 namespace Gyrator.Tests
 {
     /// <summary>
-    /// the rules, branches and error paths that the jobs rest on
+    /// the rules, branches and error paths that the features rest on
     /// </summary>
     [Collection("program")]
     public class RuleTests : ProgramTests
@@ -44,6 +44,7 @@ namespace Gyrator.Tests
         {
             program.tilt("0,9.8,0", "Portrait");
             program.rules("NotesClass,1,1,4,", "NotesClass,1,1,2,second.wav", "*,1,2,16,");
+            File.Delete("device.log");
 
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
             File.WriteAllText("foreground.txt", "MailClass");
@@ -60,6 +61,7 @@ namespace Gyrator.Tests
         {
             program.tilt("0,9.8,0", "Portrait");
             program.rules("*,1,1025,2,in.wav", "*,1,2049,2,out.wav", "*,1,1,2,any.wav");
+            File.Delete("device.log");
 
             program.stylus("Out");
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);

@@ -8,12 +8,12 @@ using Xunit;
 namespace Gyrator.Tests
 {
     /// <summary>
-    /// one test a job, through the program as it runs
+    /// one test for each thing the program does, through the program as it runs
     /// </summary>
     [Collection("program")]
-    public class JobTests : ProgramTests
+    public class FeatureTests : ProgramTests
     {
-        public JobTests(ProgramFixture program) : base(program)
+        public FeatureTests(ProgramFixture program) : base(program)
         {
         }
 
