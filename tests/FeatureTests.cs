@@ -64,7 +64,6 @@ namespace Gyrator.Tests
             for (int bit = 0; bit < effects.Length; bit++)
             {
                 program.rules("*,1,1," + (1 << bit) + ",\\windows\\default.wav");
-                File.Delete("device.log");
                 program.ui(DeviceEventProcessor.ProcessOrientationEvents);
 
                 Assert.Equal(effects[bit], ProgramFixture.log());

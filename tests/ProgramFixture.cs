@@ -112,12 +112,13 @@ namespace Gyrator.Tests
 
         #region settings
         /// <summary>
-        /// writes the rules to Events.ini and loads them
+        /// writes the rules to Events.ini, loads them and starts an empty device.log
         /// </summary>
         internal void rules(params string[] lines)
         {
             File.WriteAllLines("Events.ini", lines);
             ui(DeviceEventProcessor.loadEvents);
+            File.Delete("device.log");
         }
 
         /// <summary>

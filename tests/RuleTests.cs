@@ -44,7 +44,6 @@ namespace Gyrator.Tests
         {
             program.tilt("0,9.8,0", "Portrait");
             program.rules("NotesClass,1,1,4,", "NotesClass,1,1,2,second.wav", "*,1,2,16,");
-            File.Delete("device.log");
 
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
             File.WriteAllText("foreground.txt", "MailClass");
@@ -61,7 +60,6 @@ namespace Gyrator.Tests
         {
             program.tilt("0,9.8,0", "Portrait");
             program.rules("*,1,1025,2,in.wav", "*,1,2049,2,out.wav", "*,1,1,2,any.wav");
-            File.Delete("device.log");
 
             program.stylus("Out");
             program.ui(DeviceEventProcessor.ProcessOrientationEvents);
